@@ -1,0 +1,7 @@
+// Stand-in for the 2DxFX jelly sprite effect: a behaviour the scripts switch on and off; nothing
+// is drawn.
+using UnityEngine;
+
+public class _2dxFX_Jelly : MonoBehaviour
+{
+}
