@@ -97,11 +97,14 @@ public class Player
         var t = go.transform;
         var r = go.GetComponent<SpriteRenderer>();
         var text = FormattableString.Invariant(
-            $"{go.name}: {(go.activeInHierarchy ? "active" : "inactive")}, position {t.position}, scale {t.localScale}, rotation {t.eulerAngles.z:0.##}");
-        if (r != null) text += FormattableString.Invariant($", alpha {r.color.a:0.##}, sprite {r.sprite?.name ?? "none"}");
+            $"{go.name}: {(go.activeInHierarchy ? "active" : "inactive")}, position {t.position}, scale {t.localScale}, rotation {N(t.eulerAngles.z)}");
+        if (r != null) text += FormattableString.Invariant($", alpha {N(r.color.a)}, sprite {r.sprite?.name ?? "none"}");
         var parts = go.GetComponents<Component>().Where(c => !(c is Transform) && !(c is SpriteRenderer)).Select(Part).ToList();
         return parts.Count == 0 ? text : text + "; " + string.Join(", ", parts);
     }
+
+    /// <summary>Two decimals at most, and no negative zero.</summary>
+    static double N(float value) => Math.Round(value, 2) + 0.0;
 
     static string Part(Component c)
     {
@@ -109,7 +112,7 @@ public class Player
         switch (c)
         {
             case AudioSource a:
-                state = FormattableString.Invariant($"{(a.isPlaying ? "playing" : "stopped")} {a.time:0.##}s volume {a.volume:0.##}");
+                state = FormattableString.Invariant($"{(a.isPlaying ? "playing" : "stopped")} {N(a.time)}s volume {N(a.volume)}");
                 break;
             case ParticleSystem p:
                 state = p.isPlaying ? "playing" : "stopped";
@@ -118,7 +121,7 @@ public class Player
                 state = b.enabled ? "on" : "off";
                 break;
             case ScrollRect s:
-                state = FormattableString.Invariant($"{s.horizontalNormalizedPosition:0.##}, {s.verticalNormalizedPosition:0.##}");
+                state = FormattableString.Invariant($"{N(s.horizontalNormalizedPosition)}, {N(s.verticalNormalizedPosition)}");
                 break;
             case tk2dButton b:
                 state = (b.enabled ? "on" : "off") + " -> " + b.TouchDown + (b.hasArgument ? "(" + b.argument + ")" : "");

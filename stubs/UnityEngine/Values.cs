@@ -10,7 +10,7 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-        public override string ToString() => FormattableString.Invariant($"({x:0.##}, {y:0.##})");
+        public override string ToString() => FormattableString.Invariant($"({Math.Round(x, 2) + 0.0}, {Math.Round(y, 2) + 0.0})");
     }
 
     public struct Vector2
