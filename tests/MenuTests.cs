@@ -77,17 +77,10 @@ public class MenuTests
         for (int stage = 1; stage < 5; stage++)
         {
             var s = new Session();
-            s.Do("press Play");
-            if (stage > 1) Unlock(s, stage);
-            var printed = s.Do("press " + (stage == 1 ? "stage1" : "frame" + (stage - 1)), "wait 0.1");
+            if (stage > 1) UnityEngine.PlayerPrefs.SetInt("Val" + (stage - 1), 1);
+            var printed = s.Do("press Play", "press " + (stage == 1 ? "stage1" : "frame" + (stage - 1)), "wait 0.1");
             Assert.Contains("Loaded screen 7 (LoadingScene)\nLoaded screen " + (stage + 1), printed.Replace("\r", ""));
         }
         Assert.Contains("Loaded screen 0", new Session().Do("press Play", "key Escape"));
-    }
-
-    static void Unlock(Session s, int stage)
-    {
-        UnityEngine.PlayerPrefs.SetInt("Val" + (stage - 1), 1);
-        s.Do("key Escape", "press Play");
     }
 }

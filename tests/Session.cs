@@ -37,6 +37,7 @@ sealed class Session
     /// <summary>From the main menu through the stage selection and the loading screen into a level.</summary>
     public Session Enter(int stage)
     {
+        if (stage > 1) PlayerPrefs.SetInt("Val" + (stage - 1), 1);
         Do("press Play", "press " + (stage == 1 ? "stage1" : "frame" + (stage - 1)), "wait 0.1");
         return this;
     }
