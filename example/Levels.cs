@@ -128,7 +128,7 @@ public static partial class Screens
         for (int i = 1; i < 11; i++) Button("Shape" + i, 10f * (i - 1), 0f, level, "SelectShape", i, script.moveparentA);
         Button("ArrowL", -5f, 0f, level, "RA", 1, black);
         Button("ArrowR", 5f, 0f, level, "RA", 2, black);
-        var molds = Empty("MoldObj", x: 3f);
+        var molds = Empty("MoldObj");
         for (int i = 1; i < 3; i++) Sprite("Color" + i, 0f, 0f, Sprite("Mould" + i, 3f * i - 6f, 0f, molds), alpha: 0f);
     }
 
@@ -233,7 +233,7 @@ public static partial class Screens
         Pair("MaterialMachine", machine, 0f, 0f).CopyTo(pair, 0);
         Button("offM", 0f, -1f, level, "Mater", parent: machine, on: false);
         Sprite("Indi7", 0f, 0f, scale: 0f);
-        var molds = Empty("MoldObj", x: -3f, y: -1.29f);
+        var molds = Empty("MoldObj");
         for (int i = 1; i < 4; i++) Sprite((level.name == "Level3" ? "F" : "Color") + i, 0f, 0f, Sprite("Mold" + i, 3f * i - 6f, 3f, molds), alpha: 0f);
     }
 
