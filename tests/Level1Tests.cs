@@ -43,6 +43,19 @@ public class Level1Tests
     }
 
     [Fact]
+    public void FinishingWithLessThanTwentySecondsLeftWinsTwoStars()
+    {
+        var s = new Session().Enter(1);
+        s.Do("wait 70", Shower, "wait 2", Towel, "wait 2", Webs, "press cup", "press Pan", Pour, "press BtnFlav", "wait 3");
+        s.Do("press FlavourBtn0", "wait 1.2", "drag Flavour Bowl 1", "wait 5", "drag Spoon Bowl 200", "wait 2");
+        Assert.Contains("two STars", s.Do("press Shape1", "wait 3"));
+        Assert.InRange(GameManager.Instance.timecheck, 1, 19);
+        foreach (var name in new[] { "Win", "Active1", "Active2" }) Assert.Contains("scale (1, 1)", s.Show(name));
+        Assert.Contains("scale (0, 0)", s.Show("Active3"));
+        Assert.Contains("next1: active, position (3.88, -2.5)", s.Do("wait 2", "show next1"));
+    }
+
+    [Fact]
     public void TimeOutShowsTheLoseScreenAndRetryClearsEveryFlag()
     {
         var s = new Session().Enter(1);
