@@ -51,7 +51,7 @@ namespace UnityEngine
         /// <summary>Loads a screen of the build list at once.</summary>
         public static void Load(int index) => SceneManagement.SceneManager.LoadNow(index);
 
-        public static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed).ToList();
+        internal static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed).ToList();
 
         /// <summary>The first live object of that name, active or not.</summary>
         public static GameObject FindAny(string name) => Live().FirstOrDefault(g => g.name == name);

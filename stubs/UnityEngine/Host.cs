@@ -66,7 +66,6 @@ namespace UnityEngine
         public const float frame = 1f / 60f;
         public static float timeScale { get; set; } = 1f;
         public static float deltaTime => frame * timeScale;
-        public static float time => (float)Engine.now;
     }
 
     public static class Debug
