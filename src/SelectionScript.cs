@@ -214,7 +214,7 @@ public class SelectionScript : MonoBehaviour
 
 		if (Input.GetKey(KeyCode.Escape))
 		{
-			Application.LoadLevel(Application.loadedLevel - 1);
+			Application.LoadLevel(0);
 
 		}
 

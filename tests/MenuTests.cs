@@ -82,5 +82,8 @@ public class MenuTests
             Assert.Contains("Loaded screen 7 (LoadingScene)\nLoaded screen " + (stage + 1), printed.Replace("\r", ""));
         }
         Assert.Contains("Loaded screen 0", new Session().Do("press Play", "key Escape"));
+        var again = new Session().Enter(1);
+        Assert.Contains("Loaded screen 6", again.Do("press next1", "wait 0.1"));
+        Assert.Contains("Loaded screen 0 (MainMenu)", again.Do("key Escape"));
     }
 }
