@@ -34,7 +34,7 @@ public class Level1Tests
         Assert.Contains("sprite Shape2_2", s.Show("ShapeObj"));
         Assert.Contains("sprite Moulds_1", s.Show("MouldShape"));
         s.Do("wait 2");
-        foreach (var name in new[] { "Win", "Active1", "Active2", "Active3", "Black", "Number1" }) Assert.Contains("scale (1, 1)", s.Show(name));
+        s.Shown("Win", "Active1", "Active2", "Active3", "Black", "Number1");
         Assert.Contains("next1: active, position (3.88, -2.5)", s.Show("next1"));
         var clock = s.Show("clock");
         Assert.Equal(clock, s.Do("wait 1", "show clock"));
@@ -50,7 +50,7 @@ public class Level1Tests
         s.Do("press FlavourBtn0", "wait 1.2", "drag Flavour Bowl 1", "wait 5", "drag Spoon Bowl 200", "wait 2");
         Assert.Contains("two STars", s.Do("press Shape1", "wait 3"));
         Assert.InRange(GameManager.Instance.timecheck, 1, 19);
-        foreach (var name in new[] { "Win", "Active1", "Active2" }) Assert.Contains("scale (1, 1)", s.Show(name));
+        s.Shown("Win", "Active1", "Active2");
         Assert.Contains("scale (0, 0)", s.Show("Active3"));
         Assert.Contains("next1: active, position (3.88, -2.5)", s.Do("wait 2", "show next1"));
     }
@@ -63,7 +63,7 @@ public class Level1Tests
         Assert.True(GameManager.Instance.K && GameManager.Instance.L);
         Assert.DoesNotContain("one star", s.Do("wait 149.5"));
         Assert.Contains("one star", s.Do("wait 0.6"));
-        foreach (var name in new[] { "Loose", "Reply", "Active1", "Black", "Number1" }) Assert.Contains("scale (1, 1)", s.Show(name));
+        s.Shown("Loose", "Reply", "Active1", "Black", "Number1");
         Assert.Contains("scale (0, 0)", s.Show("Active2"));
         foreach (var name in new[] { "Shower", "Towel", "WebTool", "BtnS", "BtnFlav", "Bowl", "GlueP" }) Assert.Contains("BoxCollider off", s.Show(name));
         Assert.Contains("Shower cannot be touched", s.Do("drag Shower Dust1 5"));

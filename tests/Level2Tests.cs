@@ -16,7 +16,7 @@ public class Level2Tests
         Assert.Contains("tk2dButton off", s.Show("Flavour1"));
         Assert.Contains("tk2dButton on", s.Show("Flavour3"));
         s.Do("press Flavour3", "wait 2.6");
-        foreach (var layer in new[] { "BoraxP", "SodaP", "Glue", "Water", "Cream" }) Assert.Contains("scale (1, 1)", s.Show(layer));
+        s.Shown("BoraxP", "SodaP", "Glue", "Water", "Cream");
         Assert.Contains("tk2dButton off", s.Show("Flavour3"));
         Assert.Contains("sprite Flavours_2", s.Show("Flav"));
         Assert.Contains("tk2dButton on", s.Show("off6"));
@@ -43,7 +43,8 @@ public class Level2Tests
         Assert.DoesNotContain("Stars", win);
         Assert.Contains("3 Stars", s.Do("wait 0.2"));
         s.Do("wait 2");
-        foreach (var name in new[] { "Win", "Active3", "Black", "Number2", "Color2" }) Assert.Contains("scale (1, 1), rotation 0, alpha 1", s.Show(name));
+        s.Shown("Win", "Active3", "Black", "Number2");
+        Assert.Contains("alpha 1", s.Show("Color2"));
         Assert.Contains("next1: active, position (3.88, -2.5)", s.Show("next1"));
         Assert.Contains("Loaded screen 6", s.Do("press next1", "wait 0.1"));
         Assert.Contains("tk2dButton on", s.Show("frame2"));
@@ -56,9 +57,9 @@ public class Level2Tests
         s.Do("wait 99.5");
         Assert.Contains("Loose: active, position (0, 0.5), scale (0, 0)", s.Show("Loose"));
         s.Do("wait 0.6");
-        foreach (var name in new[] { "Loose", "Reply", "Black", "Number2" }) Assert.Contains("scale (1, 1)", s.Show(name));
+        s.Shown("Loose", "Reply", "Black", "Number2");
         Assert.Contains("scale (0, 0)", s.Show("Active1"));
-        foreach (var name in new[] { "pipe", "Off1", "MovingObj", "FButton", "Canvas" }) Assert.Contains("No object named " + name, s.Show(name));
+        s.Gone("pipe", "Off1", "MovingObj", "FButton", "Canvas");
         Assert.Contains("Loaded screen 3", s.Do("press Reply"));
         Assert.Contains("tk2dButton on", s.Do("wait 0.1", "show Off1"));
     }

@@ -11,7 +11,7 @@ public class Level3Tests
         var s = new Session().Enter(3);
         s.Do(Machines);
         Assert.Contains("Blender: active, position (2.37, 0)", s.Show("Blender"));
-        foreach (var layer in new[] { "BoraxP", "SodaP", "Water", "Glue", "Cream", "Flav" }) Assert.Contains("scale (1, 1)", s.Show(layer));
+        s.Shown("BoraxP", "SodaP", "Water", "Glue", "Cream", "Flav");
         s.Do("drag Blender bowl 100");
         Assert.Contains("Animator off", s.Show("MixLayer"));
         Assert.Contains("AudioSource stopped", s.Show("MixS"));
@@ -36,7 +36,7 @@ public class Level3Tests
         Assert.Contains("3 Stars", s.Do("wait 0.2"));
         Assert.Contains("alpha 1, sprite Colors_8", s.Show("F3"));
         s.Do("wait 2");
-        foreach (var name in new[] { "Win", "Active3", "Black", "Number3" }) Assert.Contains("scale (1, 1)", s.Show(name));
+        s.Shown("Win", "Active3", "Black", "Number3");
         Assert.Contains("Loaded screen 6", s.Do("press next1", "wait 0.1"));
         Assert.Contains("tk2dButton on", s.Show("frame3"));
     }
@@ -48,8 +48,8 @@ public class Level3Tests
         s.Do("wait 99.5");
         Assert.Contains("Loose: active, position (0, 0.5), scale (0, 0)", s.Show("Loose"));
         s.Do("wait 0.6");
-        foreach (var name in new[] { "Loose", "Reply", "Black", "Number3" }) Assert.Contains("scale (1, 1)", s.Show(name));
-        foreach (var name in new[] { "pipe", "canvas", "Off1", "machine" }) Assert.Contains("No object named " + name, s.Show(name));
+        s.Shown("Loose", "Reply", "Black", "Number3");
+        s.Gone("pipe", "canvas", "Off1", "machine");
         Assert.Contains("Loaded screen 4", s.Do("press Reply"));
         Assert.Contains("tk2dButton on", s.Do("wait 0.1", "show Off1"));
     }

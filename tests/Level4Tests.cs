@@ -12,7 +12,7 @@ public class Level4Tests
         Assert.Contains("clock: active, position (-3.93, 3.5)", s.Show("clock"));
         Assert.Contains("Timer on", s.Do("wait 0.2", "show Timer"));
         s.Do(Pour);
-        foreach (var layer in new[] { "PowderP", "BoraxP", "CreamP", "WaterP", "GlueP" }) Assert.Contains("scale (1, 1)", s.Show(layer));
+        s.Shown("PowderP", "BoraxP", "CreamP", "WaterP", "GlueP");
         Assert.Contains("color: active, position (-3.09, -2)", s.Show("color"));
         s.Do("drag color Bowl 1", "wait 5.1");
         Assert.Contains("scale (1, 1)", s.Show("ColorP"));
@@ -25,7 +25,7 @@ public class Level4Tests
         Assert.Contains("alpha 1, sprite Mix1", s.Show("Mix1"));
         Assert.Contains("ScrollRect 0, 0", s.Do("wait 2.6", "show P"));
         s.Do("press MoldBtn3", "press MoldBtn1", "press MoldBtn10");
-        foreach (var name in new[] { "PanelA", "Bowl" }) Assert.Contains("No object named " + name, s.Show(name));
+        s.Gone("PanelA", "Bowl");
         Assert.Contains("alpha 0, sprite Colorss_9", s.Show("Color3"));
         Assert.Contains("tk2dButton on -> Mater", s.Do("wait 3.1", "show offM"));
         s.Do("press offM", "wait 5.1", "press offM", "wait 5.1", "press offM", "wait 5.1");
@@ -40,7 +40,7 @@ public class Level4Tests
         Assert.DoesNotContain("Stars", s.Do("wait 0.9"));
         Assert.Contains("3 Stars", s.Do("wait 0.2"));
         s.Do("wait 2");
-        foreach (var name in new[] { "Win", "Active3", "Black", "Number4" }) Assert.Contains("scale (1, 1)", s.Show(name));
+        s.Shown("Win", "Active3", "Black", "Number4");
         Assert.Contains("Loaded screen 6", s.Do("press next1", "wait 0.1"));
     }
 
@@ -51,8 +51,8 @@ public class Level4Tests
         s.Do("wait 92");
         Assert.Contains("Loose: active, position (0, 0.5), scale (0, 0)", s.Show("Loose"));
         s.Do("wait 0.3");
-        foreach (var name in new[] { "Loose", "Reply", "Black", "Number4" }) Assert.Contains("scale (1, 1)", s.Show(name));
-        foreach (var name in new[] { "canvas", "machine" }) Assert.Contains("No object named " + name, s.Show(name));
+        s.Shown("Loose", "Reply", "Black", "Number4");
+        s.Gone("canvas", "machine");
         foreach (var name in new[] { "Powder", "Soda", "Cream", "Water", "Glue", "Blender" }) Assert.Contains("BoxCollider off", s.Show(name));
         Assert.Contains("Powder cannot be touched", s.Do("drag Powder Bowl 1"));
     }

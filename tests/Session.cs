@@ -42,6 +42,18 @@ sealed class Session
         return this;
     }
 
+    /// <summary>Each object is shown at full scale.</summary>
+    public void Shown(params string[] names)
+    {
+        foreach (var name in names) Assert.Contains("scale (1, 1)", Show(name));
+    }
+
+    /// <summary>Each object has been destroyed.</summary>
+    public void Gone(params string[] names)
+    {
+        foreach (var name in names) Assert.Contains("No object named " + name, Show(name));
+    }
+
     public static string Repeat(int count, Func<int, string> line)
     {
         var lines = new string[count];
