@@ -96,6 +96,7 @@ public static partial class Screens
             Button(i == 0 ? "Off1" : "off" + (i + 1), 3f * i, 1f, level, machines[i], parent: pipe, on: i == 0 || i == 8);
         for (int i = 1; i < 10; i++) Sprite("Indi" + i, 3f * i - 3f, 1f, pipe, scale: 0f);
         foreach (var name in new[] { "BP", "SP", "GP", "WP", "CP" }) Fx(name);
+        GameObject.Find("GP").transform.localScale = new Vector3(0f, 0f, 1f);
         Fx("Hit", false);
 
         var bowl = Sprite("bowl", -3f, -1.5f, scale: 2f);
@@ -151,6 +152,7 @@ public static partial class Screens
         for (int i = 0; i < machines.Length; i++) Button(i == 0 ? "Off1" : "off" + (i + 1), 3f * i - 4f, 1f, level, machines[i], parent: canvas, on: i == 0);
         for (int i = 1; i < 7; i++) Sprite("Indi" + i, 3f * i - 7f, 1f, scale: 0f);
         foreach (var name in new[] { "BP", "SP", "WP", "GP", "CP", "P0" }) Fx(name);
+        GameObject.Find("GP").transform.localScale = new Vector3(0f, 0f, 1f);
         Fx("Hit", false);
         Fx("MO", false);
 
@@ -181,8 +183,8 @@ public static partial class Screens
             var bottle = Tool(ingredients[i], 2f * i - 4f, -2.8f);
             bottle.GetComponent<BoxCollider>().enabled = i == 0;
             bottle.AddComponent<Animator>().enabled = i == 0;
-            Sprite(ingredients[i] + "A", 0f, 0f, bottle, alpha: 0f);
         }
+        foreach (var name in new[] { "Powder", "Water" }) Sprite(name + "A", 0f, 0f, GameObject.Find(name), alpha: 0f);
         Tool("color", -8f, -2f).AddComponent<Animator>();
         Tool("Blender", -8f, 1f);
         Sprite("Indi", 0f, 0f, scale: 0f);
