@@ -62,6 +62,7 @@ public class Level1Tests
         s.Do("press cup", "press Pan");
         Assert.True(GameManager.Instance.K && GameManager.Instance.L);
         Assert.DoesNotContain("one star", s.Do("wait 149.5"));
+        Assert.Contains("Reply cannot be touched", s.Do("press Reply"));
         Assert.Contains("one star", s.Do("wait 0.6"));
         s.Shown("Loose", "Reply", "Active1", "Black", "Number1");
         Assert.Contains("scale (0, 0)", s.Show("Active2"));

@@ -56,7 +56,9 @@ namespace UnityEngine
         /// <summary>The first live object of that name, active or not.</summary>
         public static GameObject FindAny(string name) => Live().FirstOrDefault(g => g.name == name);
 
-        public static bool CanTouch(GameObject go) => go.activeInHierarchy && go.GetComponent<BoxCollider>()?.enabled == true;
+        /// <summary>Active, with an enabled collider that is not scaled to nothing.</summary>
+        public static bool CanTouch(GameObject go)
+            => go.activeInHierarchy && go.GetComponent<BoxCollider>()?.enabled == true && go.transform.lossyScale.x != 0f && go.transform.lossyScale.y != 0f;
 
         /// <summary>Puts a finger down on the object at its own position.</summary>
         public static void Touch(GameObject go)

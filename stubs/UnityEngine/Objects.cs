@@ -118,6 +118,14 @@ namespace UnityEngine
             set => localPosition = parentTransform == null ? value : value - parentTransform.position;
         }
         public Vector3 localScale { get => scale; set { scale = value; hasChanged = true; } }
+        public Vector3 lossyScale
+        {
+            get
+            {
+                var up = parentTransform?.lossyScale ?? new Vector3(1f, 1f, 1f);
+                return new Vector3(up.x * scale.x, up.y * scale.y, up.z * scale.z);
+            }
+        }
         public Vector3 eulerAngles { get => euler; set { euler = value; hasChanged = true; } }
 
         /// <summary>Setting the parent keeps the world position.</summary>

@@ -14,7 +14,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         /// <summary>The transform's position, sized by its scale.</summary>
-        public Bounds bounds => new Bounds(transform.position, transform.localScale);
+        public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
 
     public sealed class SpriteRenderer : Renderer
