@@ -110,7 +110,7 @@ public static partial class Screens
         animator.clipEvent = clipEvent;
         animator.enabled = false;
         go.AddComponent<_2dxFX_Jelly>().enabled = false;
-        if (clipEvent != null) go.AddComponent<StopAni>();
+        go.AddComponent<StopAni>();
         return go;
     }
 

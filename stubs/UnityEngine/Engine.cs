@@ -100,8 +100,8 @@ namespace UnityEngine
             if (touchPhase == 0) return;
             var go = touched;
             string message = touchPhase == 1 ? "OnMouseDown" : touchPhase == 2 ? "OnMouseDrag" : "OnMouseUp";
-            touchPhase = touchPhase == 3 ? 0 : 2;
-            if (go.destroyed || !go.activeInHierarchy || (message == "OnMouseDown" && !CanTouch(go))) return;
+            touchPhase = touchPhase == 3 || (touchPhase == 1 && !CanTouch(go)) ? 0 : 2;
+            if (go.destroyed || !go.activeInHierarchy || touchPhase == 0 && message == "OnMouseDown") return;
             foreach (var b in go.components.OfType<MonoBehaviour>().Where(b => b.enabled).ToList()) Call(b, message);
         }
 
