@@ -51,10 +51,8 @@ namespace UnityEngine
         /// <summary>Loads a screen of the build list at once.</summary>
         public static void Load(int index) => SceneManagement.SceneManager.LoadNow(index);
 
-        internal static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed).ToList();
-
-        /// <summary>The first live object of that name, active or not.</summary>
-        public static GameObject FindAny(string name) => Live().FirstOrDefault(g => g.name == name);
+        /// <summary>The first live object of that name, active or not; destroyed ones have left the list.</summary>
+        public static GameObject FindAny(string name) => objects.FirstOrDefault(g => g.name == name);
 
         /// <summary>Active, with an enabled collider that is not scaled to nothing.</summary>
         public static bool CanTouch(GameObject go)
@@ -93,21 +91,25 @@ namespace UnityEngine
         }
 
         static List<MonoBehaviour> Behaviours()
-            => Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+            => objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 
         static void Touches()
         {
-            if (touchPhase == 0) return;
             var go = touched;
+            if (touchPhase == 0 || (touchPhase == 1 && !CanTouch(go)))
+            {
+                touchPhase = 0;
+                return;
+            }
             string message = touchPhase == 1 ? "OnMouseDown" : touchPhase == 2 ? "OnMouseDrag" : "OnMouseUp";
-            touchPhase = touchPhase == 3 || (touchPhase == 1 && !CanTouch(go)) ? 0 : 2;
-            if (go.destroyed || !go.activeInHierarchy || touchPhase == 0 && message == "OnMouseDown") return;
+            touchPhase = touchPhase == 3 ? 0 : 2;
+            if (go.destroyed || !go.activeInHierarchy) return;
             foreach (var b in go.components.OfType<MonoBehaviour>().Where(b => b.enabled).ToList()) Call(b, message);
         }
 
         static void Clips()
         {
-            foreach (var g in Live().Where(g => g.activeInHierarchy))
+            foreach (var g in objects.Where(g => g.activeInHierarchy).ToList())
             {
                 foreach (var a in g.components.OfType<AudioSource>().Where(a => a.isPlaying)) a.time += Time.deltaTime;
                 foreach (var a in g.components.OfType<Animator>().Where(a => a.enabled).ToList())

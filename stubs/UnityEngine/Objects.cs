@@ -20,7 +20,7 @@ namespace UnityEngine
 
         /// <summary>Components on active objects, enabled or not.</summary>
         public static T FindObjectOfType<T>() where T : class
-            => Engine.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            => Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -54,7 +54,7 @@ namespace UnityEngine
         public void SetActive(bool value) => activeSelf = value;
 
         /// <summary>Active objects only; null when none has that name.</summary>
-        public static GameObject Find(string name) => Engine.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+        public static GameObject Find(string name) => Engine.objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
         public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
         public T[] GetComponents<T>() where T : class => components.OfType<T>().ToArray();
