@@ -252,9 +252,9 @@ public class Level4 : MonoBehaviour {
     }
 
     /// <summary>
-    /// Select is ignored: each call shows the shade for the next slot, using the mold chosen for
-    /// that slot. The index used is the save value itself, so ShadesN must have more than N
-    /// entries.
+    /// Each call shows the chosen shade for the next slot: the mold chosen for that slot picks
+    /// the shade array, and Select, 1-based as in BTNS, picks the shade in it, so Select - 1
+    /// must be below the array's length.
     /// </summary>
     public void Sahderss(int Select) {
         SaveShaders += 1;
@@ -265,43 +265,43 @@ public class Level4 : MonoBehaviour {
             {
                 case 0:
                     GameObject.Find("Shade1").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades0[save1];
+                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades0[Select - 1];
                     break;
                 case 1:
                     GameObject.Find("Shade1").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades1[save1];
+                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades1[Select - 1];
                     break;
                 case 2:
                     GameObject.Find("Shade1").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades2[save1];
+                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades2[Select - 1];
                     break;
                 case 3:
                     GameObject.Find("Shade1").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades3[save1];
+                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades3[Select - 1];
                     break;
                 case 4:
                     GameObject.Find("Shade1").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades4[save1];
+                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades4[Select - 1];
                     break;
                 case 5:
                     GameObject.Find("Shade1").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades5[save1];
+                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades5[Select - 1];
                     break;
                 case 6:
                     GameObject.Find("Shade1").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades6[save1];
+                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades6[Select - 1];
                     break;
                 case 7:
                     GameObject.Find("Shade1").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades7[save1];
+                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades7[Select - 1];
                     break;
                 case 8:
                     GameObject.Find("Shade1").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades8[save1];
+                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades8[Select - 1];
                     break;
                 case 9:
                     GameObject.Find("Shade1").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades9[save1];
+                    GameObject.Find("Shade1").GetComponent<SpriteRenderer>().sprite = Shades9[Select - 1];
                     break;
             }
         }
@@ -312,43 +312,43 @@ public class Level4 : MonoBehaviour {
             switch (save2) {
                 case 0:
                     GameObject.Find("Shade2").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades0[save2];
+                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades0[Select - 1];
                     break;
                 case 1:
                     GameObject.Find("Shade2").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades1[save2];
+                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades1[Select - 1];
                     break;
                 case 2:
                     GameObject.Find("Shade2").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades2[save2];
+                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades2[Select - 1];
                     break;
                 case 3:
                     GameObject.Find("Shade2").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades3[save2];
+                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades3[Select - 1];
                     break;
                 case 4:
                     GameObject.Find("Shade2").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades4[save2];
+                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades4[Select - 1];
                     break;
                 case 5:
                     GameObject.Find("Shade2").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades5[save2];
+                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades5[Select - 1];
                     break;
                 case 6:
                     GameObject.Find("Shade2").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades6[save2];
+                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades6[Select - 1];
                     break;
                 case 7:
                     GameObject.Find("Shade2").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades7[save2];
+                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades7[Select - 1];
                     break;
                 case 8:
                     GameObject.Find("Shade2").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades8[save2];
+                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades8[Select - 1];
                     break;
                 case 9:
                     GameObject.Find("Shade2").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades9[save2];
+                    GameObject.Find("Shade2").GetComponent<SpriteRenderer>().sprite = Shades9[Select - 1];
                     break;
             }
         }
@@ -359,43 +359,43 @@ public class Level4 : MonoBehaviour {
             {
                 case 0:
                     GameObject.Find("Shade3").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades0[save3];
+                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades0[Select - 1];
                     break;
                 case 1:
                     GameObject.Find("Shade3").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades1[save3];
+                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades1[Select - 1];
                     break;
                 case 2:
                     GameObject.Find("Shade3").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades2[save3];
+                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades2[Select - 1];
                     break;
                 case 3:
                     GameObject.Find("Shade3").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades3[save3];
+                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades3[Select - 1];
                     break;
                 case 4:
                     GameObject.Find("Shade3").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades4[save3];
+                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades4[Select - 1];
                     break;
                 case 5:
                     GameObject.Find("Shade3").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades5[save3];
+                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades5[Select - 1];
                     break;
                 case 6:
                     GameObject.Find("Shade3").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades6[save3];
+                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades6[Select - 1];
                     break;
                 case 7:
                     GameObject.Find("Shade3").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades7[save3];
+                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades7[Select - 1];
                     break;
                 case 8:
                     GameObject.Find("Shade3").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades8[save3];
+                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades8[Select - 1];
                     break;
                 case 9:
                     GameObject.Find("Shade3").transform.DOScale(new Vector2(1, 1), 0);
-                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades9[save3];
+                    GameObject.Find("Shade3").GetComponent<SpriteRenderer>().sprite = Shades9[Select - 1];
                     break;
             }
             // After the third shade the panel is closed and the win check is delayed by one

@@ -33,9 +33,9 @@ public class Level4Tests
         Assert.Contains("No object named machine", s.Show("machine"));
         Assert.Contains("ShadePanels: active", s.Show("ShadePanels"));
         s.Do("press ShadeBtn1", "press ShadeBtn2", "press ShadeBtn3");
-        Assert.Contains("scale (1, 1), rotation 0, alpha 1, sprite Shades2_2", s.Show("Shade1"));
-        Assert.Contains("sprite Shades0_0", s.Show("Shade2"));
-        Assert.Contains("sprite Shades9_9", s.Show("Shade3"));
+        Assert.Contains("scale (1, 1), rotation 0, alpha 1, sprite Shades2_0", s.Show("Shade1"));
+        Assert.Contains("sprite Shades0_1", s.Show("Shade2"));
+        Assert.Contains("sprite Shades9_2", s.Show("Shade3"));
         Assert.Contains("ShadePanels: inactive", s.Show("ShadePanels"));
         Assert.DoesNotContain("Stars", s.Do("wait 0.9"));
         Assert.Contains("3 Stars", s.Do("wait 0.2"));
