@@ -46,7 +46,8 @@ public class Drag : MonoBehaviour
             {
                 GameObject.Find("Indi" + i).transform.DOScale(new Vector2(0.3f, 0.3f), 0);
             }
-            // Rain plays only while the Shower is held and is stopped in OnMouseUp.
+            // Rain plays only while the Shower is held: it is stopped in OnMouseUp, or when the
+            // last patch is washed, since OnMouseUp then never runs.
             GameObject.Find("Rain").GetComponent<ParticleSystem>().Play();
 
         }
@@ -231,7 +232,7 @@ public class Drag : MonoBehaviour
                         // Destroy takes effect at the end of the frame, so the rest of this
                         // OnMouseDrag call still runs. Once the component is gone, OnMouseUp is
                         // never called for this press. That is why this block scales the markers
-                        // to zero itself instead of relying on OnMouseUp.
+                        // to zero and stops the Rain itself instead of relying on OnMouseUp.
                         Destroy(gameObject.GetComponent<Drag>());
                         // The tool slides off to the right at x = 8 over 1 s. Because Drag is
                         // destroyed, it is not snapped back on release.
@@ -240,6 +241,7 @@ public class Drag : MonoBehaviour
                         // The next-step button slides in 1 s later, once the tool has finished
                         // leaving.
                         GameObject.Find("BtnT").transform.DOMoveX(-3.86f, 1f).SetDelay(1f).SetEase(Ease.InOutBack);
+                        GameObject.Find("Rain").GetComponent<ParticleSystem>().Stop();
                         for (int i = 1; i < 11; i++)
                         {
                             // Patches that were finished had their markers faded to alpha 0.
@@ -297,6 +299,7 @@ public class Drag : MonoBehaviour
                         gameObject.transform.DOMoveX(8f, 1f);
                         elnerex.particles_3();
                         GameObject.Find("BtnT").transform.DOMoveX(-3.86f, 1f).SetDelay(1f).SetEase(Ease.InOutBack);
+                        GameObject.Find("Rain").GetComponent<ParticleSystem>().Stop();
                         for (int i = 1; i < 11; i++)
                         {
                             GameObject.Find("Indi" + i).GetComponent<SpriteRenderer>().DOFade(1, 0);
@@ -347,6 +350,7 @@ public class Drag : MonoBehaviour
                         gameObject.transform.DOMoveX(8f, 1f);
                         elnerex.particles_3();
                         GameObject.Find("BtnT").transform.DOMoveX(-3.86f, 1f).SetDelay(1f).SetEase(Ease.InOutBack);
+                        GameObject.Find("Rain").GetComponent<ParticleSystem>().Stop();
                         for (int i = 1; i < 11; i++)
                         {
                             GameObject.Find("Indi" + i).GetComponent<SpriteRenderer>().DOFade(1, 0);
@@ -395,6 +399,7 @@ public class Drag : MonoBehaviour
                         gameObject.transform.DOMoveX(8f, 1f);
                         elnerex.particles_3();
                         GameObject.Find("BtnT").transform.DOMoveX(-3.86f, 1f).SetDelay(1f).SetEase(Ease.InOutBack);
+                        GameObject.Find("Rain").GetComponent<ParticleSystem>().Stop();
                         for (int i = 1; i < 11; i++)
                         {
                             GameObject.Find("Indi" + i).GetComponent<SpriteRenderer>().DOFade(1, 0);
@@ -444,6 +449,7 @@ public class Drag : MonoBehaviour
                         gameObject.transform.DOMoveX(8f, 1f);
                         elnerex.particles_3();
                         GameObject.Find("BtnT").transform.DOMoveX(-3.86f, 1f).SetDelay(1f).SetEase(Ease.InOutBack);
+                        GameObject.Find("Rain").GetComponent<ParticleSystem>().Stop();
                         for (int i = 1; i < 11; i++)
                         {
                             GameObject.Find("Indi" + i).GetComponent<SpriteRenderer>().DOFade(1, 0);
@@ -492,6 +498,7 @@ public class Drag : MonoBehaviour
                         gameObject.transform.DOMoveX(8f, 1f);
                         elnerex.particles_3();
                         GameObject.Find("BtnT").transform.DOMoveX(-3.86f, 1f).SetDelay(1f).SetEase(Ease.InOutBack);
+                        GameObject.Find("Rain").GetComponent<ParticleSystem>().Stop();
                         for (int i = 1; i < 11; i++)
                         {
                             GameObject.Find("Indi" + i).GetComponent<SpriteRenderer>().DOFade(1, 0);
@@ -540,6 +547,7 @@ public class Drag : MonoBehaviour
                         gameObject.transform.DOMoveX(8f, 1f);
                         elnerex.particles_3();
                         GameObject.Find("BtnT").transform.DOMoveX(-3.86f, 1f).SetDelay(1f).SetEase(Ease.InOutBack);
+                        GameObject.Find("Rain").GetComponent<ParticleSystem>().Stop();
                         for (int i = 1; i < 11; i++)
                         {
                             GameObject.Find("Indi" + i).GetComponent<SpriteRenderer>().DOFade(1, 0);
@@ -588,6 +596,7 @@ public class Drag : MonoBehaviour
                         gameObject.transform.DOMoveX(8f, 1f);
                         elnerex.particles_3();
                         GameObject.Find("BtnT").transform.DOMoveX(-3.86f, 1f).SetDelay(1f).SetEase(Ease.InOutBack);
+                        GameObject.Find("Rain").GetComponent<ParticleSystem>().Stop();
                         for (int i = 1; i < 11; i++)
                         {
                             GameObject.Find("Indi" + i).GetComponent<SpriteRenderer>().DOFade(1, 0);
@@ -636,6 +645,7 @@ public class Drag : MonoBehaviour
                         gameObject.transform.DOMoveX(8f, 1f);
                         elnerex.particles_3();
                         GameObject.Find("BtnT").transform.DOMoveX(-3.86f, 1f).SetDelay(1f).SetEase(Ease.InOutBack);
+                        GameObject.Find("Rain").GetComponent<ParticleSystem>().Stop();
                         for (int i = 1; i < 11; i++)
                         {
                             GameObject.Find("Indi" + i).GetComponent<SpriteRenderer>().DOFade(1, 0);
@@ -684,6 +694,7 @@ public class Drag : MonoBehaviour
                         gameObject.transform.DOMoveX(8f, 1f);
                         elnerex.particles_3();
                         GameObject.Find("BtnT").transform.DOMoveX(-3.86f, 1f).SetDelay(1f).SetEase(Ease.InOutBack);
+                        GameObject.Find("Rain").GetComponent<ParticleSystem>().Stop();
                         for (int i = 1; i < 11; i++)
                         {
                             GameObject.Find("Indi" + i).GetComponent<SpriteRenderer>().DOFade(1, 0);

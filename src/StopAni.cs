@@ -28,6 +28,7 @@ public class StopAni : MonoBehaviour
 		GameObject.Find ("Spoon").transform.DOMoveX (8f, 1f, false);
 		GetComponent<Animator> ().enabled = false;
 		GetComponent<_2dxFX_Jelly> ().enabled = false;
+		GameObject.Find ("MixS").GetComponent<AudioSource> ().Stop ();
 		// A zero-length DOFade sets alpha at once, so the plain sprite is swapped for MixLayerA in
 		// the same frame.
 		gameObject.GetComponent<SpriteRenderer> ().DOFade (0f, 0f);

@@ -15,6 +15,7 @@ public class Level1Tests
         Assert.Contains("Dust10: active, position (4, -0.5), scale (1, 1), rotation 0, alpha 0.5", s.Do(Shower, "show Dust10"));
         Assert.Contains("BtnT: active, position (-3.86, 1)", s.Do("wait 2", "show BtnT"));
         Assert.Contains("Shower: active, position (8,", s.Show("Shower"));
+        Assert.Contains("ParticleSystem stopped", s.Show("Rain"));
         Assert.Contains("alpha 0, sprite Dust3", s.Do(Towel, "show Dust3"));
         Assert.Contains("Cleaning Done", s.Do("wait 2", Webs, "press cup", "press Pan"));
         Assert.Contains("Items: active", s.Show("Items"));
@@ -26,6 +27,7 @@ public class Level1Tests
         Assert.Contains("Spoon: active, position (0, -1.82)", s.Do("drag Flavour Bowl 1", "wait 5", "show Spoon"));
         Assert.Contains("Animator off", s.Do("drag Spoon Bowl 100", "show MixLayer"));
         Assert.Contains("A\n", s.Do("drag Spoon Bowl 100").Replace("\r", ""));
+        Assert.Contains("AudioSource stopped", s.Show("MixS"));
         Assert.Contains("BlackShape: active, position (0, 0), scale (1, 1)", s.Do("wait 2", "show BlackShape"));
         Assert.Contains("alpha 1, sprite Mixing2_2", s.Show("MixLayerA"));
         var win = s.Do("press ArrowL", "press Shape2", "wait 2.4");
