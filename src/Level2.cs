@@ -90,7 +90,7 @@ public class Level2 : MonoBehaviour
 				GameObject.Find("Number2").transform.DOScale(new Vector2(1, 1), 0f);
 				GameObject.Find("Win").transform.DOScale(new Vector2(1, 1), 0f);
 				GameObject.Find("2").transform.DOPause();
-				GameObject.Find("Clock").transform.DOPause();
+				GameObject.Find("clock").transform.DOPause();
 
 			}
 			else
@@ -105,12 +105,16 @@ public class Level2 : MonoBehaviour
 				GameObject.Find("Number2").transform.DOScale(new Vector2(1, 1), 0f);
 				GameObject.Find("Win").transform.DOScale(new Vector2(1, 1), 0f);
 				GameObject.Find("2").transform.DOPause();
-				GameObject.Find("Clock").transform.DOPause();
+				GameObject.Find("clock").transform.DOPause();
 			}
 
 		}
 		else
 		{
+			// The steps still under way are stopped, so none of them runs on behind the lose
+			// screen.
+			DOTween.KillAll();
+			StopAllCoroutines();
 			GameObject.Find("Black").transform.DOScale(new Vector2(1, 1), 0f);
 			GameObject.Find("Number2").transform.DOScale(new Vector2(1, 1), 0f);
 			GameObject.Find("Loose").transform.DOScale(new Vector2(1, 1), 0f);

@@ -57,7 +57,7 @@ public class Level3 : MonoBehaviour {
                 GameObject.Find("Win").transform.DOScale(new Vector2(1f, 1f), 0);
 
                 GameObject.Find("2").transform.DOPause();
-                GameObject.Find("Clock").transform.DOPause();
+                GameObject.Find("clock").transform.DOPause();
 
             }
             else //2 stars
@@ -74,13 +74,15 @@ public class Level3 : MonoBehaviour {
 
 
                 GameObject.Find("2").transform.DOPause();
-                GameObject.Find("Clock").transform.DOPause();
+                GameObject.Find("clock").transform.DOPause();
             }
         }
         else //loose
         {
             // On a loss the play objects are destroyed so the player cannot keep using the
-            // machines behind the lose screen.
+            // machines behind the lose screen, and the steps still under way are stopped, so none
+            // of them finishes the level behind it.
+            DOTween.KillAll();
             Destroy(GameObject.Find("pipe"));
             Destroy(GameObject.Find("canvas"));
             Destroy(GameObject.Find("machine"));

@@ -46,17 +46,13 @@ public class Level4 : MonoBehaviour {
         // The bar scale and the clock movement both last 90 seconds; when the clock move
         // completes, LevelComplete runs, so that tween is the level's time limit.
         GameObject.Find("2").transform.DOScaleX(1f, 90f);
-        // The name here is lowercase "clock"; LevelComplete pauses "Clock" with a capital, and
-        // GameObject.Find matches names case-sensitively.
         GameObject.Find("clock").transform.DOMoveX(3.93f, 90f).OnComplete(LevelComplete);
         FindObjectOfType<Timer>().enabled = true;
     }
 
     void LevelComplete()
     {
-        // This branch checks Level3Comp, not Level4Comp, so the star screen or the lose screen at
-        // time-out depends on that flag and not on this level's progress.
-        if (GameManager.Instance.Level3Comp == true)
+        if (GameManager.Instance.Level4Comp == true)
         {
             // A timecheck of 20 or more gives three stars and anything lower gives two; Update
             // applies the same threshold when the level is finished early.
@@ -73,7 +69,7 @@ public class Level4 : MonoBehaviour {
                 GameObject.Find("Number4").transform.DOScale(new Vector2(1, 1), 0);
                 GameObject.Find("Win").transform.DOScale(new Vector2(1, 1), 0);
                 GameObject.Find("2").transform.DOPause();
-                GameObject.Find("Clock").transform.DOPause();
+                GameObject.Find("clock").transform.DOPause();
             }
             else {
                 Debug.Log("2 stars");
@@ -85,13 +81,16 @@ public class Level4 : MonoBehaviour {
                 GameObject.Find("Number4").transform.DOScale(new Vector2(1, 1), 0);
                 GameObject.Find("Win").transform.DOScale(new Vector2(1, 1), 0);
                 GameObject.Find("2").transform.DOPause();
-                GameObject.Find("Clock").transform.DOPause();
+                GameObject.Find("clock").transform.DOPause();
             }
         }
         else
         {
             // On the lose path the canvas and machine are destroyed and every ingredient collider
-            // is turned off, so the player cannot keep interacting behind the lose screen.
+            // is turned off, so the player cannot keep interacting behind the lose screen, and the
+            // steps still under way are stopped, so none of them finishes the level behind it.
+            DOTween.KillAll();
+            StopAllCoroutines();
             Destroy(GameObject.Find("canvas"));
             Destroy(GameObject.Find("machine"));
             GameObject.Find("Cream").GetComponent<BoxCollider>().enabled = false;

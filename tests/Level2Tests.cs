@@ -65,6 +65,17 @@ public class Level2Tests
     }
 
     [Fact]
+    public void StepsUnderWayWhenTheClockRunsOutStopBehindTheLoseScreen()
+    {
+        var s = new Session().Enter(2);
+        Assert.DoesNotContain("Exception", s.Do("wait 97", "press Off1", "wait 8"));
+        var late = new Session().Enter(2);
+        late.Do("wait 51", Machines, Flavour, Mixing, "press Shape1", "press Shape2", "wait 2.6", "press off9", "wait 6.1", "press off9", "wait 6");
+        late.Shown("Loose");
+        Assert.Contains("scale (0, 0)", late.Show("Win"));
+    }
+
+    [Fact]
     public void AMachinePressedBeforeItsTurnDoesNothing()
     {
         var s = new Session().Enter(2);

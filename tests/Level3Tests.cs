@@ -55,6 +55,16 @@ public class Level3Tests
     }
 
     [Fact]
+    public void AFillUnderWayWhenTheClockRunsOutDoesNotWin()
+    {
+        var s = new Session().Enter(3);
+        s.Do("wait 54", Machines, Stir, "press MoldBtn1", "press MoldBtn2", "press MoldBtn3", "wait 3.1");
+        s.Do("press offM", "wait 5.1", "press offM", "wait 5.1", "press offM", "wait 6");
+        s.Shown("Loose");
+        Assert.Contains("scale (0, 0)", s.Show("Win"));
+    }
+
+    [Fact]
     public void TheFillButtonDoesNothingWhileDisabledAndAFourthMouldPickFillsNothing()
     {
         var s = new Session().Enter(3);

@@ -58,6 +58,19 @@ public class Level4Tests
     }
 
     [Fact]
+    public void StepsUnderWayWhenTheClockRunsOutStopBehindTheLoseScreen()
+    {
+        const string Fills = "press offM\nwait 5.1\npress offM\nwait 5.1\npress offM";
+        var mixed = Pour + "\ndrag color Bowl 1\nwait 5.1\ndrag Blender Bowl 100\ndrag Blender Bowl 100\nwait 3.6\npress MoldBtn3\npress MoldBtn1\npress MoldBtn10\nwait 3.1";
+        var s = new Session().Enter(4);
+        Assert.DoesNotContain("Exception", s.Do("wait 44.2", mixed, Fills, "wait 6"));
+        var late = new Session().Enter(4);
+        late.Do("wait 41.2", mixed, Fills, "wait 5.1", "press ShadeBtn1", "press ShadeBtn2", "press ShadeBtn3", "wait 3");
+        late.Shown("Loose");
+        Assert.Contains("scale (0, 0)", late.Show("Win"));
+    }
+
+    [Fact]
     public void AnIngredientCannotBeTouchedBeforeItsTurnAndGoesBackWhenLetGoOutside()
     {
         var s = new Session().Enter(4);

@@ -33,6 +33,15 @@ namespace DG.Tweening
             return mine.Count;
         }
 
+        /// <summary>Ends every tween at once, without its callbacks.</summary>
+        public static int KillAll()
+        {
+            int count = tweens.Count;
+            tweens.ForEach(t => t.paused = true);
+            tweens.Clear();
+            return count;
+        }
+
         internal static void Step(float deltaTime)
         {
             foreach (var t in tweens.ToList())

@@ -148,6 +148,8 @@ namespace UnityEngine
             return new Coroutine();
         }
 
+        internal static void StopRoutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
+
         /// <summary>Runs the routine to its next yield; false once it has ended.</summary>
         static bool Advance(Routine r)
         {

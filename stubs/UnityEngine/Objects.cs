@@ -97,6 +97,9 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName)
             => StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName, 0).Invoke(this, null));
 
+        /// <summary>Ends every coroutine of this behaviour.</summary>
+        public void StopAllCoroutines() => Engine.StopRoutines(this);
+
         public static void print(object message) => Debug.Log(message);
     }
 
