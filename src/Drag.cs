@@ -1135,7 +1135,7 @@ public class Drag : MonoBehaviour
                 // starts the pour. The second move waits 1 s, so it begins after the first move
                 // has already finished and the two never fight over the position.
                 gameObject.transform.DOMove(new Vector2(0.9f, -0.48f), 0.5f);
-                gameObject.transform.DORotate(new Vector3(0, 0, 100f), 0.5f).OnComplete(BoaraxMethod);
+                gameObject.transform.DORotate(new Vector3(0, 0, 100f), 0.5f).OnComplete(BoraxMethod);
                 gameObject.transform.DOMove(new Vector2(0.85f, 0.13f), 1f).SetDelay(1f);
                 // The bowl marker is hidden here because OnMouseUp, which normally hides it, will
                 // not run once Drag is destroyed.
@@ -1149,7 +1149,7 @@ public class Drag : MonoBehaviour
             {
                 Destroy(gameObject.GetComponent<Drag>());
                 gameObject.transform.DOMove(new Vector2(1.36f, -0.38f), 0.5f);
-                gameObject.transform.DORotate(new Vector3(0, 0, 110f), 0.5f).OnComplete(SoddaMethod);
+                gameObject.transform.DORotate(new Vector3(0, 0, 110f), 0.5f).OnComplete(SodaMethod);
                 gameObject.transform.DOMove(new Vector2(1.36f, -0.05f), 1f).SetDelay(1f);
                 GameObject.Find("Indi14").transform.DOScale(new Vector2(0, 0), 0);
             }
@@ -1209,7 +1209,7 @@ public class Drag : MonoBehaviour
     /// Called when the Powder tilt finishes: it starts the pour effects, grows BoraxP to full size
     /// over 3 s, then slides the Powder away.
     /// </summary>
-    void BoaraxMethod()
+    void BoraxMethod()
     {
         GameObject.Find("PP").GetComponent<ParticleSystem>().Play();
         GameObject.Find("PP").GetComponent<AudioSource>().Play();
@@ -1220,7 +1220,7 @@ public class Drag : MonoBehaviour
         // pour starts.
         GameObject.Find("Powder").transform.DOMoveX(8f, 1f).SetDelay(3f).OnStart(BoraxOut);
     }
-    void SoddaMethod()
+    void SodaMethod()
     {
 
         GameObject.Find("SP").GetComponent<ParticleSystem>().Play();
@@ -1260,9 +1260,9 @@ public class Drag : MonoBehaviour
         // scaling evenly.
         GameObject.Find("GlueP").transform.DOScaleX(1, 2).SetDelay(0.5f);
 
-        // The glue particles keep playing until GLueOut stops them when this slide starts, 3 s
+        // The glue particles keep playing until GlueOut stops them when this slide starts, 3 s
         // later.
-        GameObject.Find("Glue").transform.DOMoveX(-8f, 1f).SetDelay(3f).OnStart(GLueOut);
+        GameObject.Find("Glue").transform.DOMoveX(-8f, 1f).SetDelay(3f).OnStart(GlueOut);
     }
     void FlavMethod()
     {
@@ -1302,7 +1302,7 @@ public class Drag : MonoBehaviour
     /// <summary>
     /// Also stops the glue particles started in GlueMethod, which keep playing until this point.
     /// </summary>
-    void GLueOut()
+    void GlueOut()
     {
         GameManager.Instance.Mix4 = true;
         GameObject.Find("GP").GetComponent<ParticleSystem>().Stop();

@@ -124,7 +124,7 @@ public class Drag1 : MonoBehaviour
 							// tilted pouring version.
 							GameObject.Find("PowderA").GetComponent<SpriteRenderer>().DOFade(1f, 0f);
 							GameObject.Find("Powder").GetComponent<SpriteRenderer>().DOFade(0f, 0f);
-							gameObject.transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(BoaraxMethod);
+							gameObject.transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(BoraxMethod);
 							gameObject.transform.DOMove(new Vector2(0.85f, 1.41f), 1f).SetDelay(1f);
 						}
 					}
@@ -250,7 +250,7 @@ public class Drag1 : MonoBehaviour
 	/// Pour callback: particles and sound play, the bowl layer grows over 3 s, then the bottle
 	/// slides off-screen to x = 8 after a 3 s delay.
 	/// </summary>
-	void BoaraxMethod()
+	void BoraxMethod()
 	{
 		GameObject.Find("PP").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("PP").GetComponent<AudioSource>().Play();
