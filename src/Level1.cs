@@ -188,16 +188,16 @@ public class Level1 : MonoBehaviour
         Destroy(GameObject.Find("Canvas"));
         elnerex.click();
     }
-    void R(int AA)
+    void R(int direction)
     {
         elnerex.click();
         // The two conditions together reduce to x >= -90, so scrolling only works inside the range
-        // -90..0. Each press moves the row by 10. For example, from -80, AA 1 goes to -90 and a
-        // further AA 1 is ignored, while AA 2 goes back to -70. Exact float comparison assumes
-        // positions stay on multiples of 10.
+        // -90..0. Each press moves the row by 10. For example, from -80, direction 1 goes to -90
+        // and a further direction 1 is ignored, while direction 2 goes back to -70. Exact float
+        // comparison assumes positions stay on multiples of 10.
         if (moveparent.transform.position.x == -90 || moveparent.transform.position.x >= -90)
         {
-            if (AA == 1)
+            if (direction == 1)
             {
                 if (moveparent.transform.position.x > -90)
                 {
@@ -206,7 +206,7 @@ public class Level1 : MonoBehaviour
                     moveparent.transform.position = new Vector2(TempXPos, moveparent.transform.position.y);
                 }
             }
-            else if (AA == 2)
+            else if (direction == 2)
             {
                 if (moveparent.transform.position.x < 0)
                 {

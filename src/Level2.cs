@@ -454,10 +454,10 @@ public class Level2 : MonoBehaviour
 	/// <summary>
 	/// Moving//////////////
 	/// </summary>
-	/// <param name="AA">Choice</param>
-	void R(int AA)
+	/// <param name="direction">Choice</param>
+	void R(int direction)
 	{
-		if (AA == 1)
+		if (direction == 1)
 		{
 			if (moveparent.transform.position.x > -18)
 			{
@@ -473,7 +473,7 @@ public class Level2 : MonoBehaviour
 				GameObject.Find("Buttons").transform.GetChild(CheckVal - 1).gameObject.GetComponent<tk2dButton>().enabled = true;
 			}
 		}
-		else if (AA == 2)
+		else if (direction == 2)
 		{
 			if (moveparent.transform.position.x < 0)
 			{
@@ -496,12 +496,12 @@ public class Level2 : MonoBehaviour
 	/// Scrolls the shape strip by 10 units per press between x = -90 and 0, which gives 10 pages.
 	/// No button enabling is tracked here.
 	/// </summary>
-	void RA(int AA)
+	void RA(int direction)
 	{
 
 		if (moveparentA.transform.position.x == -90 || moveparentA.transform.position.x >= -90)
 		{
-			if (AA == 1)
+			if (direction == 1)
 			{
 
 				if (moveparentA.transform.position.x > -90)
@@ -512,7 +512,7 @@ public class Level2 : MonoBehaviour
 
 				}
 			}
-			else if (AA == 2)
+			else if (direction == 2)
 			{
 				if (moveparentA.transform.position.x < 0)
 				{

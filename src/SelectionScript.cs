@@ -40,15 +40,15 @@ public class SelectionScript : MonoBehaviour
     }
 
 	/// <summary>
-	/// AA 1 moves the strip 10 units left and AA 2 moves it 10 units right, keeping x between 0 and
-	/// -30.
+	/// direction 1 moves the strip 10 units left and direction 2 moves it 10 units right, keeping x
+	/// between 0 and -30.
 	/// </summary>
-	void RR(int AA)
+	void RR(int direction)
 	{
 
 		elnerex_namespace.elnerex.click ();
 
-		if (AA == 1) {
+		if (direction == 1) {
 
 			if (moveparent.transform.position.x > -30) {
 
@@ -109,7 +109,7 @@ public class SelectionScript : MonoBehaviour
 			}
 		
 			
-		} else if (AA == 2) {
+		} else if (direction == 2) {
 
 			if (moveparent.transform.position.x < 0) {
 
