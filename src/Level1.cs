@@ -66,7 +66,7 @@ public class Level1 : MonoBehaviour
     /// With start 1, end 0 and duration 2, t reaches 1 after about 2 s of frames. The last step may
     /// overshoot 1, and Mathf.Lerp clamps it.
     /// </summary>
-    IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+    IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
         yield return new WaitForSeconds(0.5f);
        print("L");
@@ -74,8 +74,8 @@ public class Level1 : MonoBehaviour
         while (t < 1)
         {
             t += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
             yield return null;
         }
     }

@@ -101,7 +101,7 @@ public class Level3 : MonoBehaviour {
     /// Scrolls both axes of the ScrollRect from startPosition to endPosition over duration seconds,
     /// after a 0.5 second wait. duration must be above zero or t never grows.
     /// </summary>
-    IEnumerator AutoScroll(UnityEngine.UI.ScrollRect srollRect, float startPosition, float endPosition, float duration)
+    IEnumerator AutoScroll(UnityEngine.UI.ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
         
         yield return new WaitForSeconds(0.5f);
@@ -113,8 +113,8 @@ public class Level3 : MonoBehaviour {
             // 0.0083, so 1 is reached after about 120 frames. Lerp clamps any overshoot of 1 on
             // the last frame.
             t += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
             yield return null;
         }
     }

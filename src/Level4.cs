@@ -111,7 +111,7 @@ public class Level4 : MonoBehaviour {
     /// duration seconds. t can pass 1 on the last frame, but Mathf.Lerp clamps it, so the final
     /// position is exactly endPosition.
     /// </summary>
-    IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+    IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
         yield return new WaitForSeconds(0.5f);
         print("L");
@@ -121,8 +121,8 @@ public class Level4 : MonoBehaviour {
             // Dividing by duration makes t reach 1 after duration seconds whatever the frame rate;
             // for example, with duration 2 and 60 fps, each step adds about 0.0083.
             t += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
             yield return null;
         }
     }
