@@ -220,9 +220,9 @@ public class Level1 : MonoBehaviour
     void LevelDComp()
     {
         elnerex.particles_2();
-        StartCoroutine(LLL());
+        StartCoroutine(LevelComp());
     }
-    IEnumerator LLL()
+    IEnumerator LevelComp()
     {
         yield return new WaitForSeconds(1f);
         GameManager.Instance.Q = true;

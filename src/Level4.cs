@@ -401,14 +401,14 @@ public class Level4 : MonoBehaviour {
             // second.
             ShadePanels.SetActive(false);
             Destroy(GameObject.Find("TextA"));
-            StartCoroutine(level4());
+            StartCoroutine(LevelComp());
         }
     }
 
     /// <summary>
     /// Setting Level4Comp lets Update show the result on its next frame.
     /// </summary>
-    IEnumerator level4()
+    IEnumerator LevelComp()
     {
         yield return new WaitForSeconds(1);
         GameManager.Instance.Level4Comp = true;
