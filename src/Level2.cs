@@ -681,9 +681,9 @@ public class Level2 : MonoBehaviour
 		// The same off9 button is reused. Changing its TouchDown target sends the second press to
 		// Add2 instead of ADDGLI.
 		GameObject.Find("off9").GetComponent<tk2dButton>().TouchDown = "Add2";
-		// The moulds slide over after 5 seconds. DoneGgggg then re-enables off9 for the second
+		// The moulds slide over after 5 seconds. AddGliDone then re-enables off9 for the second
 		// mould.
-		GameObject.Find("MoldObj").transform.DOMoveX(-3.12f, 1).SetDelay(5).OnComplete(DoneGgggg).OnStart(PartPlay);
+		GameObject.Find("MoldObj").transform.DOMoveX(-3.12f, 1).SetDelay(5).OnComplete(AddGliDone).OnStart(PartPlay);
 		elnerex.click();
 
 	}
@@ -694,7 +694,7 @@ public class Level2 : MonoBehaviour
 		elnerex.click();
 	}
 
-	void DoneGgggg()
+	void AddGliDone()
 	{
 		GameObject.Find("off9").GetComponent<tk2dButton>().enabled = true;
 		GameObject.Find("Indi9").transform.DOScale(new Vector2(0.5f, 0.5f), 0);
