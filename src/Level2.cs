@@ -348,8 +348,7 @@ public class Level2 : MonoBehaviour
 		GameObject.Find("Mix3").GetComponent<SpriteRenderer>().sprite = Mixing3[Select - 1];
 		GameObject.Find("MixGli").GetComponent<SpriteRenderer>().sprite = GliMIxingggg[Select - 1];
 		GameObject.Find("Flav").transform.DOScale(new Vector2(1, 1), 2).SetDelay(0.5f).OnComplete(FlavDOne);
-		int I = Select - 1;
-		GameObject.Find("P" + (I)).GetComponent<ParticleSystem>().Play();
+		GameObject.Find("P" + (Select - 1)).GetComponent<ParticleSystem>().Play();
 		// Every flavour button is disabled so only one colour can be picked.
 		for (int i1 = 0; i1 < GameObject.Find("Buttons").transform.childCount; i1++)
 		{
