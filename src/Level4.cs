@@ -25,7 +25,7 @@ public class Level4 : MonoBehaviour {
     public GameObject[] MaterialMachine;
     public GameObject ShadePanels;
     int SaveMold = 0;
-    int SaveShaders = 0;
+    int SaveShades = 0;
     int save1, save2, save3;
     int SavePanelVal = 0;
 
@@ -256,9 +256,9 @@ public class Level4 : MonoBehaviour {
     /// must be below the array's length.
     /// </summary>
     public void Sahderss(int Select) {
-        SaveShaders += 1;
+        SaveShades += 1;
         elnerex_namespace.elnerex.click();
-        if (SaveShaders == 1) {
+        if (SaveShades == 1) {
             GameObject.Find("Hit1").GetComponent<ParticleSystem>().Play();
             switch (save1)
             {
@@ -304,9 +304,9 @@ public class Level4 : MonoBehaviour {
                     break;
             }
         }
-        // Separate ifs, not else-ifs, but SaveShaders changes only once per call, so at most one
+        // Separate ifs, not else-ifs, but SaveShades changes only once per call, so at most one
         // slot is filled per press.
-        if (SaveShaders == 2) {
+        if (SaveShades == 2) {
             GameObject.Find("Hit2").GetComponent<ParticleSystem>().Play();
             switch (save2) {
                 case 0:
@@ -351,7 +351,7 @@ public class Level4 : MonoBehaviour {
                     break;
             }
         }
-        if (SaveShaders == 3)
+        if (SaveShades == 3)
         {
             GameObject.Find("Hit3").GetComponent<ParticleSystem>().Play();
             switch (save3)
