@@ -191,7 +191,7 @@ public class Level4 : MonoBehaviour {
     void Mater()
     {
         GameObject.Find("offM").GetComponent<tk2dButton>().enabled = false;
-        GameObject.Find("offM").GetComponent<tk2dButton>().TouchDown = ("MaterA");
+        GameObject.Find("offM").GetComponent<tk2dButton>().TouchDown = "MaterA";
         MaterialMachine[0].SetActive(false);
         MaterialMachine[1].SetActive(true);
         GameObject.Find("Indi7").transform.DOScale(new Vector2(0, 0), 0);
@@ -207,7 +207,7 @@ public class Level4 : MonoBehaviour {
     {
         GameObject.Find("offM").GetComponent<tk2dButton>().enabled = false;
         // Points the button at the third step, so the three fills always run in order.
-        GameObject.Find("offM").GetComponent<tk2dButton>().TouchDown = ("MaterB");
+        GameObject.Find("offM").GetComponent<tk2dButton>().TouchDown = "MaterB";
         MaterialMachine[0].SetActive(false);
         MaterialMachine[1].SetActive(true);
         GameObject.Find("Indi7").transform.DOScale(new Vector2(0, 0), 0);
